@@ -1,0 +1,81 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour {
+	public static Player Instance;
+	public float force;
+	public float yMax;
+	public float yMin;
+	public Animator maAnim;
+	public BgController bgController;
+	public ParticleSystem bubleParticle;
+	public GameObject textCountObj;
+    private float val;
+
+	public AudioSource ausoPlayer;
+	public AudioClip plDie;
+	public AudioClip catchFish;
+
+
+
+
+	void Update () 
+	{
+		// val is in units per second and keeps applying until ResetSpeed.
+		transform.position += new Vector3(0,val,0)*Time.deltaTime;	
+	}
+
+	public void fAdForce(float val)
+	{
+		if(!ausoPlayer.isPlaying)
+		{
+			ausoPlayer.Play();
+		}
+		this.val = val;
+	}
+
+	public void ResetSpeed()
+	{
+		ausoPlayer.Stop();
+	
+		val = 0;
+
+	}
+
+
+	void OnTriggerEnter2D(Collider2D col)
+	{
+		print("@@@");
+		if(col.CompareTag("Respawn"))
+		{
+			AudioSource.PlayClipAtPoint(plDie, Camera.main.transform.position);
+			Invoke("GameOver", 1.5f);
+			gameObject.SetActive(false);
+			Instantiate(bubleParticle, transform.position, Quaternion.identity);
+		}
+
+		if(col.CompareTag("Fish"))
+		{
+			AudioSource.PlayClipAtPoint(catchFish, Camera.main.transform.position);
+			maAnim.SetTrigger("Eat");
+			Instantiate(textCountObj, col.transform.position, Quaternion.identity);
+			// Each caught fish adds ten seconds to the counter.
+			GameControll.Instance.timecount+=10;
+			// Hidden rather than destroyed, so BgObj.ResetFish can bring it back.
+			col.gameObject.SetActive(false);
+		}
+
+		if(col.CompareTag("EndPoint"))
+		{
+			// Reaching a segment's end marker places the next one at lastPoint.
+			bgController.AddNewBg();
+		}
+
+
+	}
+
+	void GameOver()
+	{
+		GameControll.Instance.GameOver();
+	}
+
+}
