@@ -10,5 +10,6 @@ public class Tap : MonoBehaviour {
 
 	void OnMouseDown()
 	{
+		player.fAdForce(player.force);
 	}
 }
