@@ -76,12 +76,12 @@ public class GameControll : MonoBehaviour {
 
 		// Sets a constant vertical speed rather than an impulse; it lasts until ResetSpeed zeroes
 		// it.
-		mcPlayer.fAdForce(moveScore);
+		mcPlayer.SetSpeed(moveScore);
 	}
 	public void PressDown()
 	{
 
-		mcPlayer.fAdForce(-moveScore);
+		mcPlayer.SetSpeed(-moveScore);
 	}
 
 	public void ResetSpeed()

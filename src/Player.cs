@@ -9,7 +9,7 @@ public class Player : MonoBehaviour {
 	public BgController bgController;
 	public ParticleSystem bubleParticle;
 	public GameObject textCountObj;
-    private float val;
+    private float speed;
 
 	public AudioSource ausoPlayer;
 	public AudioClip plDie;
@@ -20,24 +20,24 @@ public class Player : MonoBehaviour {
 
 	void Update () 
 	{
-		// val is in units per second and keeps applying until ResetSpeed.
-		transform.position += new Vector3(0,val,0)*Time.deltaTime;	
+		// speed is in units per second and keeps applying until ResetSpeed.
+		transform.position += new Vector3(0,speed,0)*Time.deltaTime;	
 	}
 
-	public void fAdForce(float val)
+	public void SetSpeed(float speed)
 	{
 		if(!ausoPlayer.isPlaying)
 		{
 			ausoPlayer.Play();
 		}
-		this.val = val;
+		this.speed = speed;
 	}
 
 	public void ResetSpeed()
 	{
 		ausoPlayer.Stop();
 	
-		val = 0;
+		speed = 0;
 
 	}
 

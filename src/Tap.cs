@@ -10,6 +10,6 @@ public class Tap : MonoBehaviour {
 
 	void OnMouseDown()
 	{
-		player.fAdForce(player.force);
+		player.SetSpeed(player.force);
 	}
 }
