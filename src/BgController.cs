@@ -27,10 +27,8 @@ public class BgController : MonoBehaviour {
 
 	public BgObj GetFreeBg()
 	{
-		BgObj m = new BgObj();
-
 		int rnd = 0;
-		bool bl = false;
+		bool found = false;
 		// Redraws until it finds an inactive entry, so bgList needs more than three entries or
 		// this never ends.
 		do
@@ -38,27 +36,23 @@ public class BgController : MonoBehaviour {
 			rnd = Random.Range(0,bgList.Count);
 			if(!bgList[rnd].isActive)
 			{
-				bl = true;
+				found = true;
 			}
 
-		}while(!bl);
+		}while(!found);
 
-		m = bgList[rnd];
-
-		return m;
+		return bgList[rnd];
 
 	}
 
 	public void AddNewBg()
 	{
-		BgObj m = new BgObj();
-
-		m = GetFreeBg();
-		m.gameObject.transform.parent = bgParent;
-		m.SetEnabledBG();
-		m.gameObject.transform.position = lastPoint.position;
-		lastPoint = m.endPoint;
-		activeBg.Add(m);
+		BgObj bg = GetFreeBg();
+		bg.gameObject.transform.parent = bgParent;
+		bg.SetEnabledBG();
+		bg.gameObject.transform.position = lastPoint.position;
+		lastPoint = bg.endPoint;
+		activeBg.Add(bg);
 		// At most three segments stay active; the oldest is disabled and becomes drawable again.
 		if(activeBg.Count>3)
 		{
